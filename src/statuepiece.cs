@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Carries no data or logic of its own.
+/// </summary>
+public class statuepiece : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}
