@@ -14,10 +14,8 @@ public class SmokeLava : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		// deltaTime already includes timeScale, so the cooldown runs at timeScale squared. A
-		// timeScale of 0.5 gives a quarter rate.
 		if (timer > 0)
-			timer-= Time.deltaTime * Time.timeScale;
+			timer-= Time.deltaTime;
 	}
 
 	void OnTriggerStay(Collider other)

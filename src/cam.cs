@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class cam : MonoBehaviour {
+
+	public Transform target;
+}
