@@ -39,7 +39,9 @@ public class MissionTests : Scene {
 		Sounds("talk5", "talk6", "talk7", "talk8");
 		textbox box = Box("Go!");
 		TextMesh text = box.GetComponent<TextMesh>();
-		Engine.Run(4);
+		Engine.Run(3);
+		Assert.Equal("", text.text);
+		Engine.Run(1);
 		Assert.Equal("G", text.text);
 		Assert.Matches("^talk[5-8]$", Assert.Single(AudioSource.played));
 		Engine.Run(8);

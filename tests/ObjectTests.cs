@@ -96,8 +96,10 @@ public class ObjectTests : Scene {
 		Sounds("kaching", "metal 2");
 		vault safe = Add<vault>();
 		safe.particleExplosion = safe.themoney = Obj("money", false);
-		safe.handle = safe.dial = Add<Rigidbody>("handle").gameObject;
-		safe.handle.rigidbody.isKinematic = true;
+		Rigidbody handle = Add<Rigidbody>(), dial = Add<Rigidbody>();
+		handle.isKinematic = dial.isKinematic = true;
+		safe.handle = handle.gameObject;
+		safe.dial = dial.gameObject;
 		Collider bus = Body(new Vector3(2, 0, 0), true);
 		bus.rigidbody.velocity = new Vector3(50, 0, 0);
 		safe.SendMessage("OnCollisionEnter", new Collision(bus));
@@ -110,10 +112,11 @@ public class ObjectTests : Scene {
 		safe2.gameObject.AddComponent<Collider>();
 		safe2.particleExplosion = safe2.themoney = Obj("money", false);
 		safe2.SendMessage("OnCollisionEnter", new Collision(bus));
+		Assert.False(safe2.collider.enabled);
 		Engine.Run(1);
 		Assert.True(safe == null && safe2 == null);
 		Assert.Equal(2, Found("money").Length);
-		Assert.False(safe.handle.rigidbody.isKinematic);
+		Assert.False(handle.isKinematic || dial.isKinematic);
 		Assert.Equal(new[] { "kaching", "metal 2", "kaching", "metal 2" }, AudioSource.played);
 	}
 
@@ -176,9 +179,11 @@ public class ObjectTests : Scene {
 		water.splash = Obj("splash", false);
 		Collider body = Body(new Vector3(1, 2, 3));
 		water.SendMessage("OnTriggerEnter", body);
-		for (int i = 0; i < 6; i++)
+		for (int i = 0; i < 5; i++)
 			water.SendMessage("OnTriggerStay", body);
 		Assert.Equal("splash-04 at (1.0, 2.0, 3.0)", Assert.Single(AudioSource.played));
+		Assert.Single(Found("splash"));
+		water.SendMessage("OnTriggerStay", body);
 		Assert.Equal(2, Found("splash").Length);
 		Assert.Equal(new Vector3(1, -35, 3), Found("splash")[0].transform.position);
 	}

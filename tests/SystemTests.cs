@@ -69,6 +69,7 @@ public class SystemTests : Scene {
 		Assert.True(song == null);
 		Application.LoadLevel("world1");
 		Engine.Run(1);
+		Assert.True(sounds != null);
 		Add<playsong>().songname = "theme";
 		Engine.Run(1);
 		Assert.True(sounds.isSongPlaying("theme"));
