@@ -45,7 +45,7 @@ public class timcurium : MonoBehaviour {
 		other.rigidbody.AddForce(Vector3.up * 80000);
 		other.rigidbody.AddRelativeTorque(Vector3.right * 100000);
 	}
-	void OnCollisionEnd(Collision other)
+	void OnCollisionExit(Collision other)
 	{
 		
 		if (other.rigidbody.gameObject.GetComponent<drive>() == null)

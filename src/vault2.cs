@@ -50,7 +50,7 @@ public class vault2 : MonoBehaviour {
 		other.rigidbody.AddForce(Vector3.up * 80000);
 		other.rigidbody.AddRelativeTorque(Vector3.right * 100000);
 	}
-	void OnCollisionEnd(Collision other)
+	void OnCollisionExit(Collision other)
 	{
 		Vector3 dif = other.transform.position - transform.position;
 		dif.y = 0;

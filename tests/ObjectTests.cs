@@ -88,6 +88,12 @@ public class ObjectTests : Scene {
 		Assert.True(bus.rigidbody.velocity.x > 0 && bus.rigidbody.velocity.y > 0);
 		Assert.True(bus.rigidbody.angularVelocity.x > 0);
 		Assert.Equal(Vector3.zero, other.rigidbody.velocity);
+		// Parting pushes once more.
+		Vector3 before = bus.rigidbody.velocity;
+		stone.SendMessage("OnCollisionExit", new Collision(bus));
+		stone.SendMessage("OnCollisionExit", new Collision(other));
+		Assert.True(bus.rigidbody.velocity.x > before.x && bus.rigidbody.velocity.y > before.y);
+		Assert.Equal(Vector3.zero, other.rigidbody.velocity);
 	}
 
 	[Fact]
@@ -105,10 +111,17 @@ public class ObjectTests : Scene {
 		safe.SendMessage("OnCollisionEnter", new Collision(bus));
 		Assert.True(bus.rigidbody.velocity.x > 50);
 		Assert.Empty(Found("money"));
+		vault2 safe2 = Add<vault2>();
+		// Parting pushes once more, from each vault.
+		foreach (MonoBehaviour v in new MonoBehaviour[] { safe, safe2 })
+		{
+			float before = bus.rigidbody.velocity.x;
+			v.SendMessage("OnCollisionExit", new Collision(bus));
+			Assert.True(bus.rigidbody.velocity.x > before);
+		}
 
 		bus.rigidbody.velocity = new Vector3(100, 0, 0);
 		safe.SendMessage("OnCollisionEnter", new Collision(bus));
-		vault2 safe2 = Add<vault2>();
 		safe2.gameObject.AddComponent<Collider>();
 		safe2.particleExplosion = safe2.themoney = Obj("money", false);
 		safe2.SendMessage("OnCollisionEnter", new Collision(bus));
