@@ -79,16 +79,12 @@ for (int frame = 1; frame <= 120; frame++)
 	if (frame % 30 == 0 && info.activeInHierarchy)
 		Console.WriteLine("text: " + text.text);
 }
-Input.Hold("Jump");
-Engine.Run(1);
-Input.Hold("Jump", false);
+Press(1);
 Console.WriteLine("text (Jump): " + text.text);
 Engine.Run(10);
 
 // Jump again starts the bus, the camera follows it and the bandits begin to come.
-Input.Hold("Jump");
-Engine.Run(2);
-Input.Hold("Jump", false);
+Press(2);
 Console.WriteLine("bus active: " + bus.activeInHierarchy + ", camera target: " + camera.GetComponent<cam>().target.gameObject.name);
 wallPiece.SendMessage("OnTriggerEnter", busCollider);
 Engine.Run(1);
@@ -104,20 +100,17 @@ Console.WriteLine("fare after the bandits: " + fareBox.GetComponent<TextMesh>().
 
 // The end box types its text; Jump shows it whole, and Jump again opens the results.
 Engine.Run(40);
-Input.Hold("Jump");
-Engine.Run(1);
-Input.Hold("Jump", false);
+Press(1);
 Console.WriteLine("end text: " + end.GetComponent<TextMesh>().text);
 Engine.Run(10);
-Input.Hold("Jump");
-Engine.Run(2);
-Input.Hold("Jump", false);
+Press(2);
 
 // The results level: Jump goes on to the world.
 Obj("results").AddComponent<MissionResults>();
 Engine.Run(1);
-Input.Hold("Jump");
-Engine.Run(1);
+Press(1);
 Console.WriteLine("song still playing: " + bussounds.main.isSongPlaying("theme"));
 
+// Holds Jump for some frames, then lets it go.
+static void Press(int frames) { Input.Hold("Jump"); Engine.Run(frames); Input.Hold("Jump", false); }
 static GameObject Obj(string name, bool active = true) { GameObject g = new GameObject(name); g.SetActive(active); return g; }

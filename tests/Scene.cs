@@ -68,7 +68,6 @@ public abstract class Scene {
 		return win;
 	}
 
-	// A mission text box: missiontext, and its textbox waiting, with the mission camera and a bus setup.
 	protected static cam MainCamera()
 	{
 		GameObject camera = Obj("camera");
@@ -77,6 +76,7 @@ public abstract class Scene {
 		return camera.AddComponent<cam>();
 	}
 
+	// A mission text box: missiontext, and its textbox waiting, with the mission camera and a bus setup.
 	protected static textbox Box(string text, bool end = false)
 	{
 		cam camera = MainCamera();
