@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class tempLoado : MonoBehaviour {
 
-	int mint = 0;
+	int frames = 0;
 
 	// Use this for initialization
 	void Start () {
@@ -12,9 +12,9 @@ public class tempLoado : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		++mint;
+		++frames;
 		// The counter stops the load call after the ninth frame.
-		if (mint < 10)
+		if (frames < 10)
 			Application.LoadLevel ("climb_the_building");
 	
 	}
