@@ -14,7 +14,7 @@ public class missiontext : MonoBehaviour {
 
 	bool done = false;
 
-	float timert = 1;
+	float talkTimer = 1;
 
 	// Use this for initialization
 	void Start () {
@@ -39,7 +39,7 @@ public class missiontext : MonoBehaviour {
 		if (!done)
 		{
 			++ctr;
-			timert += Time.deltaTime;
+			talkTimer += Time.deltaTime;
 			
 			// Jump shows the full text at once, and the jumped index ends typing on the next tick.
 			if (InputP.GetButtonDown("Jump"))
@@ -66,10 +66,10 @@ public class missiontext : MonoBehaviour {
 					
 					// At most one talk sound per 0.1 s. The int Range gives talk5 to talk8,
 					// because 9 is excluded.
-					if (timert > .1f)
+					if (talkTimer > .1f)
 					{
 						bussounds.main.PlaySound("talk"+Random.Range(5,9));
-						timert = 0;
+						talkTimer = 0;
 					}
 				}
 			}
