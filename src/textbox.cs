@@ -25,7 +25,7 @@ public class textbox : MonoBehaviour {
 		{
 			c2.enabled = false;
 			b.enabled = true;
-			textWhole.gameObject.SetActive (false);
+			textWhole.SetActive (false);
 		}
 	}
 
